@@ -25,9 +25,8 @@ namespace Client
             while (true)
             {
                 var message = Console.ReadLine();
-                // ReadLine returns null at end of input; null is not treated as a quit, so the
-                // loop keeps sending.
-                if (message != null && message.ToUpper() == "ESC") break;
+                // ReadLine returns null at end of input, which quits just as ESC does.
+                if (message == null || message.ToUpper() == "ESC") break;
 
                 try
                 {
