@@ -1,6 +1,6 @@
 /*
- * Stand-in for the unserved SignalR.Client.TypedHubProxy package: a strongly typed hub proxy that
- * reads hub method names from expressions and hands the calls on to SignalR's untyped IHubProxy.
+ * Stand-in for the unserved SignalR.Client.TypedHubProxy package: takes hub method names from
+ * expressions and hands the calls on to SignalR's untyped IHubProxy.
  */
 using System;
 using System.Linq;
@@ -20,13 +20,7 @@ namespace Microsoft.AspNet.SignalR.Client {
     }
   }
 
-  class TypedHubProxy<TServer, TClient> : IHubProxy<TServer, TClient> {
-    readonly IHubProxy proxy;
-
-    public TypedHubProxy(IHubProxy proxy) {
-      this.proxy = proxy;
-    }
-
+  class TypedHubProxy<TServer, TClient>(IHubProxy proxy) : IHubProxy<TServer, TClient> {
     public Task CallAsync(Expression<Action<TServer>> call) {
       var body = (MethodCallExpression)call.Body;
       var args = body.Arguments.Select(arg => Expression.Lambda(arg).Compile().DynamicInvoke()).ToArray();
@@ -34,10 +28,9 @@ namespace Microsoft.AspNet.SignalR.Client {
     }
 
     public IDisposable SubscribeOn<T>(Expression<Func<TClient, Action<T>>> method, Action<T> callback) {
-      // A method group becomes a call that creates the delegate from a MethodInfo constant.
+      // A method group compiles to CreateDelegate called on its MethodInfo.
       var create = (MethodCallExpression)((UnaryExpression)method.Body).Operand;
-      var target = (MethodInfo)((ConstantExpression)(create.Object ?? create.Arguments[2])).Value;
-      return proxy.On<T>(target.Name, callback);
+      return proxy.On<T>(((MethodInfo)((ConstantExpression)create.Object).Value).Name, callback);
     }
   }
 }

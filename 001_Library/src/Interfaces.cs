@@ -1,6 +1,5 @@
 /*
- * Hub contract shared by the client and the server: IServer is what clients call on the hub,
- * IClient what the hub calls on each client.
+ * IServer is what clients call on the hub, IClient what the hub calls on each client.
  */
 using Library;
 

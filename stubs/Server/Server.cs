@@ -1,6 +1,6 @@
 /*
- * Stand-in for the MyHub chat server that the client talks to, which is not part of this project:
- * self-hosts SignalR at http://localhost:8080 and passes each line on to the other clients.
+ * Stand-in for the chat server the client talks to: self-hosts the hub MyHub, which passes each
+ * line on to the other clients.
  */
 using System;
 using Interfaces;
